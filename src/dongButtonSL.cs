@@ -1,0 +1,21 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+public class dongButtonSL : MonoBehaviour
+{
+    // Update is called once per frame
+    void Update()
+    {
+        if (Input.GetMouseButtonDown(0) && btnslzombie.instance.check) 
+        {
+            RaycastHit2D hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
+            if(EventSystem.current.IsPointerOverGameObject())
+            {
+                transform.parent.GetComponent<Animator>().SetInteger("btnslzombie", 1);
+                btnslzombie.instance.check = false;
+            }    
+        }
+
+    }
+
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class managerbom : MonoBehaviour
+{
+    public GameObject[] bom;
+    public static managerbom instance;
+    private void Awake()
+    {
+        instance = this;
+    }
+}

@@ -1,0 +1,24 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class translateText : MonoBehaviour
+{
+	public string vni;
+
+	public string eng;
+
+	/// <summary>
+	/// Every system language other than Vietnamese gets the eng string.
+	/// </summary>
+	private void Start()
+	{
+		if (Application.systemLanguage == SystemLanguage.Vietnamese)
+		{
+			base.gameObject.GetComponent<Text>().text = vni;
+		}
+		else
+		{
+			base.gameObject.GetComponent<Text>().text = eng;
+		}
+	}
+}
