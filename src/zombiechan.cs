@@ -85,7 +85,7 @@ public class zombiechan : MonoBehaviour
         {
             if (bomVortex.instance.check)
             {
-                Vector3 vortex = GameObject.Find("bomVortex").transform.position;
+                Vector3 vortex = GameObject.Find("bomVortex(Clone)").transform.position;
                 if (Vector3.Distance(posZombie, vortex) <= 3)
                 {
                     gameObject.transform.position = vortex;
