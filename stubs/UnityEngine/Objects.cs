@@ -89,6 +89,13 @@ namespace UnityEngine
             foreach (var b in components.ToArray()) if (b is MonoBehaviour) Host.Call(b, methodName, value);
         }
 
+        /// <summary>Calls the method without a value, as a tap calls OnMouseUp.</summary>
+        public void SendMessage(string methodName)
+        {
+            if (!activeInHierarchy) return;
+            foreach (var b in components.ToArray()) if (b is MonoBehaviour) Host.Call(b, methodName);
+        }
+
         public static GameObject Find(string name)
         {
             return Host.objects.Find(g => g.name == name && g.activeInHierarchy);
