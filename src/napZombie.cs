@@ -145,10 +145,10 @@ public class napZombie : MonoBehaviour, IPointerDownHandler, IEventSystemHandler
 			PlayerPrefs.SetInt("slproduct", 0);
 		}
 		// "may" holds the i value of the last counted tap, so children 1 to may+1 are hidden
-		// again.
+		// again and the next tap takes the slot after it.
 		if (PlayerPrefs.HasKey("may" + id))
 		{
-			i = PlayerPrefs.GetInt("may" + id);
+			i = PlayerPrefs.GetInt("may" + id) + 1;
 			for (int j = 0; j <= PlayerPrefs.GetInt("may" + id); j++)
 			{
 				base.transform.GetChild(j + 1).gameObject.SetActive(value: false);

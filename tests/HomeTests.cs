@@ -99,6 +99,11 @@ public class HomeTests : HostTest
         Assert.True(Slot(0) && !Slot(1) && pos.transform.childCount == 1);
         Reopen(100);
         Idle(2);
+        PlayerPrefs.SetInt("slzombie3", 4);
+        for (int k = 0; k < 3; k++) m.GetComponent<napZombie>().OnPointerDown(null);
+        Reopen(0);
+        m.GetComponent<napZombie>().OnPointerDown(null);
+        Assert.True(!Slot(4) && Slot(5) && P("slzombie3") == 0);
     }
 
     // J3: the queue fills, a sale takes the last product and pays for it, none left: notice.
