@@ -82,18 +82,16 @@ namespace UnityEngine
             return c;
         }
 
-        /// <summary>Calls the method on every script of an active object, as contacts do.</summary>
-        public void SendMessage(string methodName, object value)
-        {
-            if (!activeInHierarchy) return;
-            foreach (var b in components.ToArray()) if (b is MonoBehaviour) Host.Call(b, methodName, value);
-        }
+        /// <summary>Calls the method on every script of an active object, as contacts do; without a
+        /// value, as a tap calls OnMouseUp.</summary>
+        public void SendMessage(string methodName, object value) => Send(methodName, value);
 
-        /// <summary>Calls the method without a value, as a tap calls OnMouseUp.</summary>
-        public void SendMessage(string methodName)
+        public void SendMessage(string methodName) => Send(methodName);
+
+        void Send(string methodName, params object[] args)
         {
             if (!activeInHierarchy) return;
-            foreach (var b in components.ToArray()) if (b is MonoBehaviour) Host.Call(b, methodName);
+            foreach (var b in components.ToArray()) if (b is MonoBehaviour) Host.Call(b, methodName, args);
         }
 
         public static GameObject Find(string name)
