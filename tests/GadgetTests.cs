@@ -1,30 +1,9 @@
-using Spine.Unity;
 using UnityEngine;
 using Xunit;
 
 public class GadgetTests : HostTest
 {
-    // The map of MapScene, the player landed so no gate spawns.
-    static void Map()
-    {
-        Host.Register(1, MapScene.Build);
-        Host.Load(1);
-        GameObject.Find("mainchar").SendMessage("OnCollisionEnter2D", new Collision2D(GameObject.Find("ground")));
-    }
-
-    static T Z<T>(float x, params object[] f) where T : Component, new()
-    {
-        var z = Host.Make("z", tag: "zombie");
-        z.transform.position = new Vector3(x, 0, 0);
-        Host.Add<Rigidbody2D>(z);
-        Host.Add<BoxCollider2D>(z);
-        Host.Add<Animator>(z, "enabled", false);
-        Host.Add<SkeletonAnimation>(z);
-        Host.Make("mission mark", z).SetActive(false);
-        return Host.Add<T>(z, f);
-    }
-
-    static zombieSlow S(float x) => Z<zombieSlow>(x, "id", 1, "velNormal", .3f, "velnormalSave", .3f);
+    static zombieSlow S(float x) => Zombie<zombieSlow>(x, "id", 1, "velNormal", .3f, "velnormalSave", .3f);
 
     static float V(Component c) => c.GetComponent<Rigidbody2D>().velocity.x;
 
@@ -47,6 +26,7 @@ public class GadgetTests : HostTest
     public void ThabomThrowsTheChosenBomb()
     {
         Map();
+        Land();
         var g = Host.Add<UseGadGet>(Host.Make("gadget"), "vitritha", Hand(2), "bom", new[] { Prefab("b1"), Prefab("b2") });
         Host.Frame();
         PlayerPrefs.SetInt("bom0", 1);
@@ -79,6 +59,7 @@ public class GadgetTests : HostTest
     public void BombsActOnZombies()
     {
         Map();
+        Land();
         var k = S(5);
         var s = S(-8);
         Host.Frame();
@@ -113,6 +94,7 @@ public class GadgetTests : HostTest
     public void ZombiesWalkToTheBait()
     {
         Map();
+        Land();
         var bait = Host.Make("bombBait");
         Host.Add<bombBait>(bait);
         var t = Host.Add<thamoi>(Host.Make("moi"), "vitritha", Hand(2), "moi", Prefab(null, bait));
@@ -138,12 +120,13 @@ public class GadgetTests : HostTest
     public void VortexPullsZombiesWithin3()
     {
         Map();
+        Land();
         var v = Host.Make("bomVortex");
         Host.Add<bomVortex>(v);
         var p = new Vector3(10, 0, 0);
         Object.Instantiate(Host.Prefab(v), p, Quaternion.identity);
         var a = S(8);
-        var c = Z<zombiechan>(12);
+        var c = Zombie<zombiechan>(12);
         var far = S(14.5f);
         Host.Run(1.4f);
         Assert.NotEqual(p, a.transform.position);

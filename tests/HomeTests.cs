@@ -6,8 +6,6 @@ using Xunit;
 
 public class HomeTests : HostTest
 {
-    static int P(string key) => PlayerPrefs.GetInt(key);
-
     static GameObject[] Products() =>
         Enumerable.Range(0, 7).Select(k => Host.Prefab(Host.Add<product>(Host.Make("p" + k), "id", k).gameObject)).ToArray();
 

@@ -1,20 +1,10 @@
 using UnityEngine;
-using Spine.Unity;
 using Xunit;
 
 public class MapTests : HostTest
 {
-    static GameObject Map(System.Action more = null)
-    {
-        Host.Register(1, () => { MapScene.Build(); more?.Invoke(); });
-        Host.Load(1);
-        return GameObject.Find("mainchar");
-    }
-
     static void Contact(GameObject g, string tag, string msg = "OnCollisionEnter2D") =>
         g.SendMessage(msg, new Collision2D(GameObject.FindWithTag(tag)));
-
-    static void Land() => Contact(GameObject.Find("mainchar"), "Ground");
 
     // J17: walk, release, no walk or jump in the air, one jump per landing, skill out 0.3 s, tatSkill, choang, setColliderForSkill.
     [Fact]
@@ -132,14 +122,7 @@ public class MapTests : HostTest
         var pre = Host.All<controlGate>()[0].zombie[0];
         var zs = Object.Instantiate(pre, new Vector3(5, 0, 0), Quaternion.identity).GetComponent<zombieSlow>();
         var z2 = Object.Instantiate(pre, new Vector3(-5, 0, 0), Quaternion.identity);
-        var zc = Host.Make("zc");
-        zc.transform.position = new Vector3(20, 0, 0);
-        Host.Add<Rigidbody2D>(zc);
-        Host.Add<BoxCollider2D>(zc);
-        Host.Add<Animator>(zc);
-        Host.Add<SkeletonAnimation>(zc);
-        Host.Make("mark", zc);
-        Host.Add<zombiechan>(zc, "hp", 3, "skilldefault", zs.skilldefault, "tienbay", zs.tienbay);
+        var zc = Zombie<zombiechan>(20, "hp", 3, "skilldefault", zs.skilldefault, "tienbay", zs.tienbay).gameObject;
         PlayerPrefs.SetInt("nangcap2", 1);
         PlayerPrefs.SetInt("zombie", 5);
         var rb = zs.GetComponent<Rigidbody2D>();

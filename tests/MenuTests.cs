@@ -12,8 +12,6 @@ public class MenuTests : HostTest
         return g;
     }
 
-    static int P(string key) => PlayerPrefs.GetInt(key);
-
     static Sprite[] Sprites(int n) => Enumerable.Range(0, n).Select(_ => new Sprite()).ToArray();
 
     // J5: first roll, progress labels, not met, claim, rewards credited and raised, next tier, panel toggle.

@@ -41,20 +41,18 @@ namespace UnityEngine
         public Sprite sprite;
     }
 
-    public enum RigidbodyType2D { Dynamic, Kinematic, Static }
+    public enum RigidbodyType2D { Dynamic, Static }
 
-    public enum ForceMode2D { Force, Impulse }
+    public enum ForceMode2D { Impulse }
 
-    /// <summary>A Dynamic body moves by its velocity each frame; no gravity, no contact solving.</summary>
+    /// <summary>A Dynamic body moves by its velocity each frame, and an impulse adds to it; no gravity,
+    /// no contact solving.</summary>
     public class Rigidbody2D : Component
     {
         public Vector2 velocity;
         public RigidbodyType2D bodyType;
 
-        public void AddForce(Vector2 force, ForceMode2D mode)
-        {
-            if (mode == ForceMode2D.Impulse) velocity += force;
-        }
+        public void AddForce(Vector2 force, ForceMode2D mode) => velocity += force;
     }
 
     public class Collider2D : Behaviour
