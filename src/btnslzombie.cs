@@ -31,12 +31,20 @@ public class btnslzombie : MonoBehaviour
             charauto.transform.localScale = Vector3.zero;
             gameObject.GetComponent<Animator>().SetBool("open", false);
             check = true;
+            for (int i = 0; i < content.transform.childCount; i++)
+            {
+                if (content.transform.GetChild(i).gameObject != item)
+                {
+                    Destroy(content.transform.GetChild(i).gameObject);
+                }
+            }
             for (int i = 1; i < 21; i++)
             {
                 if (PlayerPrefs.GetInt("slzombie" + i) > 0)
                 {
                     GameObject _item = Instantiate(item, content.transform);
                     _item.name = "zombie" + i;
+                    _item.SetActive(true);
                     _item.transform.GetChild(1).GetComponent<Image>().sprite = imgzombie[i - 1];
                     _item.transform.GetChild(0).GetComponent<Text>().text = PlayerPrefs.GetInt("slzombie" + i).ToString();
                 }

@@ -190,13 +190,20 @@ public class HomeTests : HostTest
         Host.Frame();
         var list = btnslzombie.instance;
         list.click();
-        var items = Enumerable.Range(0, content.transform.childCount).Select(content.transform.GetChild).Where(t => t.gameObject.activeSelf).ToArray();
-        Assert.Equal("zombie3 4 zombie7 2", string.Join(" ", items.Select(t => t.gameObject.name + " " + t.GetChild(0).GetComponent<Text>().text)));
+        Transform[] items = null;
+        string Shown() => string.Join(" ", (items = Enumerable.Range(0, content.transform.childCount).Select(content.transform.GetChild)
+            .Where(t => t.gameObject.activeSelf).ToArray()).Select(t => t.gameObject.name + " " + t.GetChild(0).GetComponent<Text>().text));
+        Assert.Equal("zombie3 4 zombie7 2", Shown());
         Assert.True(items[0].GetChild(1).GetComponent<Image>().sprite == sprites[2] && items[1].GetChild(1).GetComponent<Image>().sprite == sprites[6]);
         Assert.True(list.check && queue.transform.localScale == Vector3.zero);
         list.click();
         Assert.True(!list.check && queue.transform.localScale == Vector3.one);
+        PlayerPrefs.SetInt("slzombie3", 3);
+        PlayerPrefs.SetInt("slzombie5", 1);
         list.click();
+        Host.Frame();
+        Assert.Equal("zombie3 3 zombie5 1 zombie7 2", Shown());
+        Assert.True(items[1].GetChild(1).GetComponent<Image>().sprite == sprites[4] && !content.transform.GetChild(0).gameObject.activeSelf);
         Host.PressMouse(0);
         Host.Frame();
         Assert.True(list.check);
