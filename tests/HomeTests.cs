@@ -190,11 +190,10 @@ public class HomeTests : HostTest
         Host.Frame();
         var list = btnslzombie.instance;
         list.click();
-        Transform[] items = null;
-        string Shown() => string.Join(" ", (items = Enumerable.Range(0, content.transform.childCount).Select(content.transform.GetChild)
-            .Where(t => t.gameObject.activeSelf).ToArray()).Select(t => t.gameObject.name + " " + t.GetChild(0).GetComponent<Text>().text));
-        Assert.Equal("zombie3 4 zombie7 2", Shown());
-        Assert.True(items[0].GetChild(1).GetComponent<Image>().sprite == sprites[2] && items[1].GetChild(1).GetComponent<Image>().sprite == sprites[6]);
+        string Shown() => string.Join(" ", Enumerable.Range(0, content.transform.childCount).Select(content.transform.GetChild)
+            .Where(t => t.gameObject.activeSelf).Select(t => t.gameObject.name + " " + t.GetChild(0).GetComponent<Text>().text
+                + " " + System.Array.IndexOf(sprites, t.GetChild(1).GetComponent<Image>().sprite)));
+        Assert.Equal("zombie3 4 2 zombie7 2 6", Shown());
         Assert.True(list.check && queue.transform.localScale == Vector3.zero);
         list.click();
         Assert.True(!list.check && queue.transform.localScale == Vector3.one);
@@ -202,8 +201,8 @@ public class HomeTests : HostTest
         PlayerPrefs.SetInt("slzombie5", 1);
         list.click();
         Host.Frame();
-        Assert.Equal("zombie3 3 zombie5 1 zombie7 2", Shown());
-        Assert.True(items[1].GetChild(1).GetComponent<Image>().sprite == sprites[4] && !content.transform.GetChild(0).gameObject.activeSelf);
+        Assert.Equal("zombie3 3 2 zombie5 1 4 zombie7 2 6", Shown());
+        Assert.False(content.transform.GetChild(0).gameObject.activeSelf);
         Host.PressMouse(0);
         Host.Frame();
         Assert.True(list.check);
