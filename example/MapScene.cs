@@ -15,6 +15,7 @@ public static class MapScene
         Host.Add<Camera>(camera);
         var player = Host.Make("mainchar", tag: "Player");
         Host.Add<Rigidbody2D>(player);
+        Host.Add<BoxCollider2D>(player);
         var body = Host.Make("body", player);
         Host.Add<Animator>(body);
         var skill = Host.Make("skill0", player, "skillthuong");

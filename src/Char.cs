@@ -20,6 +20,7 @@ public class Char : MonoBehaviour
     public void Buy()
     {
         blBuy = true;
+        blUpdatePos = false;
     }
     IEnumerator sanpham()
     {

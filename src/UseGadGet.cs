@@ -66,7 +66,7 @@ public class UseGadGet : MonoBehaviour
                 }
                 else
                 {
-                    _bom.GetComponent<Rigidbody2D>().AddForce(new Vector3(-PlayerPrefs.GetInt("nangcap5"), 0, 0), ForceMode2D.Impulse);
+                    _bom.GetComponent<Rigidbody2D>().AddForce(new Vector3(-tamxa, 0, 0), ForceMode2D.Impulse);
                 }
             }
             else
@@ -77,7 +77,7 @@ public class UseGadGet : MonoBehaviour
                 }
                 else
                 {
-                    _bom.GetComponent<Rigidbody2D>().AddForce(new Vector3(PlayerPrefs.GetInt("nangcap5"), 0, 0), ForceMode2D.Impulse);
+                    _bom.GetComponent<Rigidbody2D>().AddForce(new Vector3(tamxa, 0, 0), ForceMode2D.Impulse);
                 }
             }
         }  

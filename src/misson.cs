@@ -28,7 +28,7 @@ public class misson : MonoBehaviour
     /// Each mission tier draws from a longer prefix of this list: 2, 5, 8, 11, 14, 17, then all 20
     /// entries. The ids are 1-based, since the sprite lookup uses id - 1.
     /// </summary>
-    int[] idzombie = { 1, 7, 2, 6, 12, 3, 10, 14, 13, 15, 18, 4, 19, 20, 16, 5, 11, 8, 5, 17 };
+    int[] idzombie = { 1, 7, 2, 6, 12, 3, 10, 14, 13, 15, 18, 4, 19, 20, 16, 5, 11, 8, 9, 17 };
     void Start()
     {
         // A missing "thuongcoin" marks a first run. The first mission is rolled and the level and
@@ -62,11 +62,12 @@ public class misson : MonoBehaviour
         }
     }
     /// <summary>
-    /// Repeats the check each time the object is enabled, and also shows a completion notice.
+    /// Repeats the check each time the object is enabled once a mission is rolled, and also shows a
+    /// completion notice.
     /// </summary>
     private void OnEnable()
     {
-        if (PlayerPrefs.GetInt("slzombie" + PlayerPrefs.GetInt("rdIdzombie")) >= PlayerPrefs.GetInt("rdMaxzombie"))
+        if (PlayerPrefs.HasKey("thuongcoin") && PlayerPrefs.GetInt("slzombie" + PlayerPrefs.GetInt("rdIdzombie")) >= PlayerPrefs.GetInt("rdMaxzombie"))
         {
             if (PlayerPrefs.GetInt("product" + PlayerPrefs.GetInt("rdIdproduct")) >= PlayerPrefs.GetInt("rdMaxproduct"))
             {

@@ -6,7 +6,7 @@ public class music : MonoBehaviour {
     AudioSource source;
     bool check;
     public GameObject btnmusic;
-    private static music instance = null;
+    public static music instance = null;
 
     void Awake()
     {

@@ -45,10 +45,9 @@ public class napZombie : MonoBehaviour, IPointerDownHandler, IEventSystemHandler
 	{
 		if (PlayerPrefs.HasKey("time" + base.gameObject.name + id.ToString()))
 		{
-			// The stamp counts seconds from day-of-month: Day*86400 + Hour*3600 + Minute*60 +
-			// Second. Example: 40 s left is saved on day 3 at 10:00:00 (stamp 295200). Reopening
-			// at 10:00:30 (295230) gives time = 10.
-			time = PlayerPrefs.GetInt("time" + base.gameObject.name + id.ToString()) - (DateTime.Now.Day * 60 * 60 * 24 + DateTime.Now.Hour * 60 * 60 + DateTime.Now.Minute * 60 + DateTime.Now.Second - PlayerPrefs.GetInt("timethuc" + base.gameObject.name + id.ToString()));
+			// The stamp counts UTC seconds since 2000-01-01, so it goes on across month ends.
+			// Example: 40 s left is saved at stamp S. Reopening at S + 30 gives time = 10.
+			time = PlayerPrefs.GetInt("time" + base.gameObject.name + id.ToString()) - ((int)(DateTime.UtcNow - new DateTime(2000, 1, 1)).TotalSeconds - PlayerPrefs.GetInt("timethuc" + base.gameObject.name + id.ToString()));
 			// Still running after the time spent closed, so show the running state and resume the
 			// countdown.
 			if (time > 0)
@@ -88,14 +87,14 @@ public class napZombie : MonoBehaviour, IPointerDownHandler, IEventSystemHandler
 				{
 					// Placed at a random x between the two markers and one unit lower in z than
 					// posProduct1, then parented to it.
-					GameObject spawned = UnityEngine.Object.Instantiate(managerChar.instance.product[0], new Vector3(UnityEngine.Random.Range(posProduct1.transform.position.x, posProduct2.transform.position.x), -2.3f, posProduct1.transform.position.z - 1f), Quaternion.identity);
+					GameObject spawned = UnityEngine.Object.Instantiate(managerChar.instance.product[0], new Vector3(UnityEngine.Random.Range(posProduct1.transform.position.x, posProduct2.transform.position.x), posProduct1.transform.position.y, posProduct1.transform.position.z - 1f), Quaternion.identity);
 					spawned.transform.SetParent(posProduct1.transform);
 					PlayerPrefs.SetInt("product0", PlayerPrefs.GetInt("product0") + 1);
 					Debug.Log("â");
 				}
 				if (id == 3 || id == 4 || id == 5)
 				{
-					GameObject spawned = UnityEngine.Object.Instantiate(managerChar.instance.product[1], new Vector3(UnityEngine.Random.Range(posProduct1.transform.position.x, posProduct2.transform.position.x), -2.3f, posProduct1.transform.position.z - 1f), Quaternion.identity);
+					GameObject spawned = UnityEngine.Object.Instantiate(managerChar.instance.product[1], new Vector3(UnityEngine.Random.Range(posProduct1.transform.position.x, posProduct2.transform.position.x), posProduct1.transform.position.y, posProduct1.transform.position.z - 1f), Quaternion.identity);
 					spawned.transform.SetParent(posProduct1.transform);
 					PlayerPrefs.SetInt("product1", PlayerPrefs.GetInt("product1") + 1);
 				}
@@ -197,7 +196,7 @@ public class napZombie : MonoBehaviour, IPointerDownHandler, IEventSystemHandler
 		yield return new WaitForSeconds(1f);
 		time--;
 		PlayerPrefs.SetInt("time" + base.gameObject.name + id.ToString(), time);
-		PlayerPrefs.SetInt("timethuc" + base.gameObject.name + id.ToString(), DateTime.Now.Day * 60 * 60 * 24 + DateTime.Now.Hour * 60 * 60 + DateTime.Now.Minute * 60 + DateTime.Now.Second);
+		PlayerPrefs.SetInt("timethuc" + base.gameObject.name + id.ToString(), (int)(DateTime.UtcNow - new DateTime(2000, 1, 1)).TotalSeconds);
 		// Minutes and seconds with no padding: 65 shows "1:5".
 		txttime.text = (time / 60).ToString() + ":" + (time % 60).ToString();
 		if (time > 0)

@@ -9,9 +9,9 @@ public class setButton : MonoBehaviour
     {
         if (id == 0)
         {
-            gameObject.GetComponent<Button>().onClick.AddListener(GameObject.Find("ObjectMusic").GetComponent<music>().battat);
+            gameObject.GetComponent<Button>().onClick.AddListener(music.instance.battat);
         }
         else
-            gameObject.GetComponent<Button>().onClick.AddListener(GameObject.Find("ObjectSound").GetComponent<sound>().battat);
+            gameObject.GetComponent<Button>().onClick.AddListener(sound.instance.battat);
     }
 }

@@ -120,7 +120,7 @@ public class zombieSlow : MonoBehaviour
         }
         if (die1)
         {
-            Physics2D.IgnoreLayerCollision(gameObject.layer, 10);
+            Physics2D.IgnoreCollision(gameObject.GetComponent<BoxCollider2D>(), GameObject.Find("mainchar").GetComponent<Collider2D>());
             if (die)
             {
                 transform.position = Vector3.MoveTowards(transform.position, GameObject.Find("capture").transform.position, 2 * Time.deltaTime);
@@ -297,7 +297,7 @@ public class zombieSlow : MonoBehaviour
         {
             if (collision.gameObject.tag == "vatcan" && !stun)
             {
-                if (target1.x <= target2.x)
+                if (gameObject.GetComponent<Rigidbody2D>().velocity.x <= 0)
                 {
                     gameObject.GetComponent<Rigidbody2D>().velocity = new Vector3(-0.5f, 3f, 1f);
                 }

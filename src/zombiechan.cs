@@ -49,12 +49,12 @@ public class zombiechan : MonoBehaviour
             if (posPlayer.x <= posZombie.x)
             {
                 gameObject.transform.localScale = new Vector3(0.0025f, 0.0025f, 0.0025f);
-                gameObject.GetComponent<Rigidbody2D>().velocity = new Vector3(-1f, gameObject.GetComponent<Rigidbody2D>().velocity.y, 1f);
+                gameObject.GetComponent<Rigidbody2D>().velocity = new Vector3(-velRun, gameObject.GetComponent<Rigidbody2D>().velocity.y, 1f);
             }
             else
             {
                 gameObject.transform.localScale = new Vector3(-0.0025f, 0.0025f, 0.0025f);
-                gameObject.GetComponent<Rigidbody2D>().velocity = new Vector3(1f, gameObject.GetComponent<Rigidbody2D>().velocity.y, 1f);
+                gameObject.GetComponent<Rigidbody2D>().velocity = new Vector3(velRun, gameObject.GetComponent<Rigidbody2D>().velocity.y, 1f);
 
             }
         }
@@ -63,12 +63,12 @@ public class zombiechan : MonoBehaviour
             if (i == 1)
             {
                 gameObject.transform.localScale = new Vector3(-0.0025f, 0.0025f, 0.0025f);
-                gameObject.GetComponent<Rigidbody2D>().velocity = new Vector3(0.5f, gameObject.GetComponent<Rigidbody2D>().velocity.y, 1f);
+                gameObject.GetComponent<Rigidbody2D>().velocity = new Vector3(velNormal, gameObject.GetComponent<Rigidbody2D>().velocity.y, 1f);
             }
             else
             {
                 gameObject.transform.localScale = new Vector3(0.0025f, 0.0025f, 0.0025f);
-                gameObject.GetComponent<Rigidbody2D>().velocity = new Vector3(-0.5f, gameObject.GetComponent<Rigidbody2D>().velocity.y, 1f);
+                gameObject.GetComponent<Rigidbody2D>().velocity = new Vector3(-velNormal, gameObject.GetComponent<Rigidbody2D>().velocity.y, 1f);
             }
 
         }
@@ -265,7 +265,7 @@ public class zombiechan : MonoBehaviour
     {
         if (collision.gameObject.tag == "vatcan" && !stun)
         {
-            if (target1.x <= posZombie.x)
+            if (gameObject.GetComponent<Rigidbody2D>().velocity.x <= 0)
             {
                 gameObject.GetComponent<Rigidbody2D>().velocity = new Vector3(-0.5f, 3f, 1f);
             }

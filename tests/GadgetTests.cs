@@ -21,7 +21,7 @@ public class GadgetTests : HostTest
         return Host.Prefab(g);
     }
 
-    // J21: thabom throws the chosen bomb from the hand, facing left by tamxa (nangcap5 0), right by nangcap5; none chosen or none left: nothing.
+    // J21: thabom throws the chosen bomb from the hand, facing left or right by the reach that nangcap5 sets; none chosen or none left: nothing.
     [Fact]
     public void ThabomThrowsTheChosenBomb()
     {
@@ -50,11 +50,13 @@ public class GadgetTests : HostTest
         Assert.Equal(1, PlayerPrefs.GetInt("slbom"));
         ControllerPlayer.instance.RightDown();
         PlayerPrefs.SetInt("nangcap5", 3);
-        Assert.Equal(3f, Throw().velocity.x);
+        g = Host.Add<UseGadGet>(Host.Make("gadget"), "vitritha", g.vitritha, "bom", g.bom);
+        Host.Frame();
+        Assert.Equal(2.5f, Throw().velocity.x);
         Assert.Equal(0, PlayerPrefs.GetInt("bom2"));
     }
 
-    // J21: a bomknockup contact catches a zombie; a bomstun trigger stuns one for 5 s; a bomslow contact slows one for 6 s.
+    // J21: a bomknockup contact catches a zombie; a bomstun trigger stuns one for 5 s; a bomslow contact slows a zombieSlow and a zombiechan for 6 s.
     [Fact]
     public void BombsActOnZombies()
     {
@@ -62,6 +64,7 @@ public class GadgetTests : HostTest
         Land();
         var k = S(5);
         var s = S(-8);
+        var c = Zombie<zombiechan>(-12, "velNormal", .3f, "velnormalSave", .3f);
         Host.Frame();
         k.gameObject.SendMessage("OnCollisionEnter2D", new Collision2D(Host.Make("k", tag: "bomknockup")));
         Host.Frame();
@@ -81,11 +84,14 @@ public class GadgetTests : HostTest
         var slow = Host.Make("slow", tag: "bomslow");
         Host.Add<PolygonCollider2D>(slow);
         s.gameObject.SendMessage("OnCollisionEnter2D", new Collision2D(slow));
+        c.gameObject.SendMessage("OnCollisionEnter2D", new Collision2D(slow));
         Host.Frame();
         Assert.Equal(.2f, Mathf.Abs(V(s)));
+        Assert.Equal(.2f, Mathf.Abs(V(c)));
         Assert.Equal(.3f, s.ske.timeScale);
         Host.Run(6);
         Assert.Equal(.3f, Mathf.Abs(V(s)));
+        Assert.Equal(.3f, Mathf.Abs(V(c)));
         Assert.Equal(1f, s.ske.timeScale);
     }
 

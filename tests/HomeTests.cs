@@ -104,16 +104,16 @@ public class HomeTests : HostTest
         Assert.True(!Slot(4) && Slot(5) && P("slzombie3") == 0);
     }
 
-    // J3: the queue fills, a sale takes the last product and pays for it, none left: notice.
+    // J3: the queue fills, a sale takes the last product and pays for it, also while the queue still moves up; none left: notice.
     [Fact]
     public void CustomersBuyTheLastProduct()
     {
         GameObject pos = null, shop = null, dialog = null, mission = null, hd = null;
         btnProduce b = null;
-        Transform At(float x)
+        Transform At(float x, float y = 0)
         {
             var t = Host.Make("at").transform;
-            t.position = new Vector3(x, 0);
+            t.position = new Vector3(x, y);
             return t;
         }
         Host.Register(0, () =>
@@ -125,7 +125,7 @@ public class HomeTests : HostTest
             Host.Add<managerChar>(Host.Make("chars"), "character", new[] { Host.Prefab(customer) }, "product", Products(),
                 "posProduct1", pos, "posProduct2", pos);
             Host.Add<Animator>(shop = Host.Make("shop"));
-            Host.Add<CharAutoMove>(Host.Make("queue"), "posMove", new[] { At(0), At(1), At(2) }, "posBuy", At(-2),
+            Host.Add<CharAutoMove>(Host.Make("queue"), "posMove", new[] { At(0), At(1), At(2) }, "posBuy", At(0, 1),
                 "posLast", At(-5), "posproduct1", pos, "shopper", shop);
             Host.Add<btnslzombie>(Host.Make("sl"));
             b = Host.Add<btnProduce>(Host.Make("b"), "dialogsanxuat", dialog = Host.Make("sx"), "dialogmisson",
@@ -145,7 +145,8 @@ public class HomeTests : HostTest
         }
         PlayerPrefs.SetInt("product1", 1);
         PlayerPrefs.SetInt("product2", 1);
-        PlayerPrefs.SetInt("slproduct", 2);
+        PlayerPrefs.SetInt("product0", 2);
+        PlayerPrefs.SetInt("slproduct", 4);
         Host.Load(0);
         Host.Frame();
         b.sanxuat();
@@ -158,6 +159,9 @@ public class HomeTests : HostTest
         Queue();
         Sale(500, 2);
         Sale(650, 1);
+        CharAutoMove.instance.BuyItem();
+        Host.Frame();
+        Sale(850, 0);
         CharAutoMove.instance.BuyItem();
         Assert.Equal("Not enough product!", Notice());
         Assert.Equal(3, shop.GetComponent<Animator>().GetInteger("shoperjump"));

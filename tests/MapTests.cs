@@ -45,7 +45,7 @@ public class MapTests : HostTest
         c.attackDown();
         Host.Frame();
         Assert.Equal(3, Status());
-        skill.SendMessage("OnTriggerEnter2D", Host.All<BoxCollider2D>()[0]);
+        skill.SendMessage("OnTriggerEnter2D", Host.All<BoxCollider2D>().Find(b => b.gameObject.layer == 8));
         Assert.False(skill.activeSelf);
         Assert.Equal(0, Status());
         Host.Run(.4f);
@@ -122,7 +122,7 @@ public class MapTests : HostTest
         var pre = Host.All<controlGate>()[0].zombie[0];
         var zs = Object.Instantiate(pre, new Vector3(5, 0, 0), Quaternion.identity).GetComponent<zombieSlow>();
         var z2 = Object.Instantiate(pre, new Vector3(-5, 0, 0), Quaternion.identity);
-        var zc = Zombie<zombiechan>(20, "hp", 3, "skilldefault", zs.skilldefault, "tienbay", zs.tienbay).gameObject;
+        var zc = Zombie<zombiechan>(20, "hp", 3, "velRun", 1f, "skilldefault", zs.skilldefault, "tienbay", zs.tienbay).gameObject;
         PlayerPrefs.SetInt("nangcap2", 1);
         PlayerPrefs.SetInt("zombie", 5);
         var rb = zs.GetComponent<Rigidbody2D>();
@@ -154,6 +154,8 @@ public class MapTests : HostTest
         Assert.Equal(4, PlayerPrefs.GetInt("zombie"));
         Host.Run(2.1f);
         Assert.NotNull(GameObject.Find("tienbay(Clone)"));
+        Assert.Contains((zs.GetComponent<BoxCollider2D>(), p.GetComponent<Collider2D>()), Physics2D.ignoredPairs);
+        Assert.DoesNotContain(Physics2D.ignoredLayers, l => l.Item2 == 10);
         Host.Run(4);
         Assert.DoesNotContain(zs, Host.All<zombieSlow>());
         Assert.Equal(100, PlayerPrefs.GetInt("coin"));

@@ -37,6 +37,7 @@ public class MenuTests : HostTest
         });
         Host.Load(0);
         Host.Frame();
+        Assert.False(panel.GetComponent<Animator>().GetBool("mission"));
         int z = P("rdIdzombie"), n = P("rdMaxzombie");
         Assert.Contains(z, new[] { 1, 7 });
         Assert.InRange(n, 5, 7);
