@@ -9,9 +9,9 @@ public class UnlockMachine : MonoBehaviour
 	{
 		// The unlock is saved under this object's name, so objects with the same name share one
 		// unlock.
-		if (PlayerPrefs.GetString(base.gameObject.name) == "damokhoa")
+		if (PlayerPrefs.GetString(gameObject.name) == "damokhoa")
 		{
-			base.gameObject.transform.localScale = Vector3.zero;
+			gameObject.transform.localScale = Vector3.zero;
 		}
 	}
 
@@ -20,8 +20,8 @@ public class UnlockMachine : MonoBehaviour
 		if (PlayerPrefs.GetInt("coin") >= vang)
 		{
 			managerResource.instance.giamcoin(vang);
-			base.gameObject.transform.localScale = Vector3.zero;
-			PlayerPrefs.SetString(base.gameObject.name, "damokhoa");
+			gameObject.transform.localScale = Vector3.zero;
+			PlayerPrefs.SetString(gameObject.name, "damokhoa");
 		}
 		else
 		{

@@ -9,11 +9,9 @@ using UnityEngine.UI;
 /// countdown that ends by spawning one product. Remaining time and a clock stamp are saved every
 /// second, so time spent closed still counts.
 /// </summary>
-public class napZombie : MonoBehaviour, IPointerDownHandler, IEventSystemHandler
+public class napZombie : MonoBehaviour, IPointerDownHandler
 {
 	private int i;
-
-	private int timegoc;
 
 	[SerializeField]
 	private GameObject locktime;
@@ -43,43 +41,43 @@ public class napZombie : MonoBehaviour, IPointerDownHandler, IEventSystemHandler
 
 	private void Start()
 	{
-		if (PlayerPrefs.HasKey("time" + base.gameObject.name + id.ToString()))
+		if (PlayerPrefs.HasKey("time" + gameObject.name + id.ToString()))
 		{
 			// The stamp counts UTC seconds since 2000-01-01, so it goes on across month ends.
 			// Example: 40 s left is saved at stamp S. Reopening at S + 30 gives time = 10.
-			time = PlayerPrefs.GetInt("time" + base.gameObject.name + id.ToString()) - ((int)(DateTime.UtcNow - new DateTime(2000, 1, 1)).TotalSeconds - PlayerPrefs.GetInt("timethuc" + base.gameObject.name + id.ToString()));
+			time = PlayerPrefs.GetInt("time" + gameObject.name + id.ToString()) - ((int)(DateTime.UtcNow - new DateTime(2000, 1, 1)).TotalSeconds - PlayerPrefs.GetInt("timethuc" + gameObject.name + id.ToString()));
 			// Still running after the time spent closed, so show the running state and resume the
 			// countdown.
 			if (time > 0)
 			{
-				locktime.SetActive(value: false);
-				open.SetActive(value: true);
-				lightoff.SetActive(value: false);
-				base.transform.GetChild(0).gameObject.SetActive(value: true);
-				base.transform.GetChild(6).gameObject.SetActive(value: false);
-				base.transform.GetChild(1).gameObject.SetActive(value: false);
-				base.transform.GetChild(2).gameObject.SetActive(value: false);
-				base.transform.GetChild(3).gameObject.SetActive(value: false);
-				base.transform.GetChild(4).gameObject.SetActive(value: false);
-				base.transform.GetChild(5).gameObject.SetActive(value: false);
+				locktime.SetActive(false);
+				open.SetActive(true);
+				lightoff.SetActive(false);
+				transform.GetChild(0).gameObject.SetActive(true);
+				transform.GetChild(6).gameObject.SetActive(false);
+				transform.GetChild(1).gameObject.SetActive(false);
+				transform.GetChild(2).gameObject.SetActive(false);
+				transform.GetChild(3).gameObject.SetActive(false);
+				transform.GetChild(4).gameObject.SetActive(false);
+				transform.GetChild(5).gameObject.SetActive(false);
 				StartCoroutine(thoigianxay());
 			}
 			else
 			{
 				// Finished while closed: reset the slots and spawn one product, as at the end of
 				// thoigianxay.
-				locktime.SetActive(value: true);
-				open.SetActive(value: false);
-				lightoff.SetActive(value: true);
+				locktime.SetActive(true);
+				open.SetActive(false);
+				lightoff.SetActive(true);
 				i = 0;
 				PlayerPrefs.DeleteKey("may" + id);
-				base.transform.GetChild(0).gameObject.SetActive(value: false);
-				base.transform.GetChild(6).gameObject.SetActive(value: true);
-				base.transform.GetChild(1).gameObject.SetActive(value: true);
-				base.transform.GetChild(2).gameObject.SetActive(value: true);
-				base.transform.GetChild(3).gameObject.SetActive(value: true);
-				base.transform.GetChild(4).gameObject.SetActive(value: true);
-				base.transform.GetChild(5).gameObject.SetActive(value: true);
+				transform.GetChild(0).gameObject.SetActive(false);
+				transform.GetChild(6).gameObject.SetActive(true);
+				transform.GetChild(1).gameObject.SetActive(true);
+				transform.GetChild(2).gameObject.SetActive(true);
+				transform.GetChild(3).gameObject.SetActive(true);
+				transform.GetChild(4).gameObject.SetActive(true);
+				transform.GetChild(5).gameObject.SetActive(true);
 				// Each block of three ids maps to one prefab and one counter: ids 0–2 use
 				// product[0] and "product0", up to ids 18–20 with product[6]. Any other id spawns
 				// nothing but is still counted in slproduct.
@@ -87,49 +85,49 @@ public class napZombie : MonoBehaviour, IPointerDownHandler, IEventSystemHandler
 				{
 					// Placed at a random x between the two markers and one unit lower in z than
 					// posProduct1, then parented to it.
-					GameObject spawned = UnityEngine.Object.Instantiate(managerChar.instance.product[0], new Vector3(UnityEngine.Random.Range(posProduct1.transform.position.x, posProduct2.transform.position.x), posProduct1.transform.position.y, posProduct1.transform.position.z - 1f), Quaternion.identity);
+					GameObject spawned = Instantiate(managerChar.instance.product[0], new Vector3(UnityEngine.Random.Range(posProduct1.transform.position.x, posProduct2.transform.position.x), posProduct1.transform.position.y, posProduct1.transform.position.z - 1f), Quaternion.identity);
 					spawned.transform.SetParent(posProduct1.transform);
 					PlayerPrefs.SetInt("product0", PlayerPrefs.GetInt("product0") + 1);
 					Debug.Log("â");
 				}
 				if (id == 3 || id == 4 || id == 5)
 				{
-					GameObject spawned = UnityEngine.Object.Instantiate(managerChar.instance.product[1], new Vector3(UnityEngine.Random.Range(posProduct1.transform.position.x, posProduct2.transform.position.x), posProduct1.transform.position.y, posProduct1.transform.position.z - 1f), Quaternion.identity);
+					GameObject spawned = Instantiate(managerChar.instance.product[1], new Vector3(UnityEngine.Random.Range(posProduct1.transform.position.x, posProduct2.transform.position.x), posProduct1.transform.position.y, posProduct1.transform.position.z - 1f), Quaternion.identity);
 					spawned.transform.SetParent(posProduct1.transform);
 					PlayerPrefs.SetInt("product1", PlayerPrefs.GetInt("product1") + 1);
 				}
 				if (id == 8 || id == 7 || id == 6)
 				{
-					GameObject spawned = UnityEngine.Object.Instantiate(managerChar.instance.product[2], new Vector3(UnityEngine.Random.Range(posProduct1.transform.position.x, posProduct2.transform.position.x), posProduct1.transform.position.y, posProduct1.transform.position.z - 1f), Quaternion.identity);
+					GameObject spawned = Instantiate(managerChar.instance.product[2], new Vector3(UnityEngine.Random.Range(posProduct1.transform.position.x, posProduct2.transform.position.x), posProduct1.transform.position.y, posProduct1.transform.position.z - 1f), Quaternion.identity);
 					spawned.transform.SetParent(posProduct1.transform);
 					PlayerPrefs.SetInt("product2", PlayerPrefs.GetInt("product2") + 1);
 				}
 				if (id == 9 || id == 10 || id == 11)
 				{
-					GameObject spawned = UnityEngine.Object.Instantiate(managerChar.instance.product[3], new Vector3(UnityEngine.Random.Range(posProduct1.transform.position.x, posProduct2.transform.position.x), posProduct1.transform.position.y, posProduct1.transform.position.z - 1f), Quaternion.identity);
+					GameObject spawned = Instantiate(managerChar.instance.product[3], new Vector3(UnityEngine.Random.Range(posProduct1.transform.position.x, posProduct2.transform.position.x), posProduct1.transform.position.y, posProduct1.transform.position.z - 1f), Quaternion.identity);
 					spawned.transform.SetParent(posProduct1.transform);
 					PlayerPrefs.SetInt("product3", PlayerPrefs.GetInt("product3") + 1);
 				}
 				if (id == 14 || id == 13 || id == 12)
 				{
-					GameObject spawned = UnityEngine.Object.Instantiate(managerChar.instance.product[4], new Vector3(UnityEngine.Random.Range(posProduct1.transform.position.x, posProduct2.transform.position.x), posProduct1.transform.position.y, posProduct1.transform.position.z - 1f), Quaternion.identity);
+					GameObject spawned = Instantiate(managerChar.instance.product[4], new Vector3(UnityEngine.Random.Range(posProduct1.transform.position.x, posProduct2.transform.position.x), posProduct1.transform.position.y, posProduct1.transform.position.z - 1f), Quaternion.identity);
 					spawned.transform.SetParent(posProduct1.transform);
 					PlayerPrefs.SetInt("product4", PlayerPrefs.GetInt("product4") + 1);
 				}
 				if (id == 15 || id == 16 || id == 17)
 				{
-					GameObject spawned = UnityEngine.Object.Instantiate(managerChar.instance.product[5], new Vector3(UnityEngine.Random.Range(posProduct1.transform.position.x, posProduct2.transform.position.x), posProduct1.transform.position.y, posProduct1.transform.position.z - 1f), Quaternion.identity);
+					GameObject spawned = Instantiate(managerChar.instance.product[5], new Vector3(UnityEngine.Random.Range(posProduct1.transform.position.x, posProduct2.transform.position.x), posProduct1.transform.position.y, posProduct1.transform.position.z - 1f), Quaternion.identity);
 					spawned.transform.SetParent(posProduct1.transform);
 					PlayerPrefs.SetInt("product5", PlayerPrefs.GetInt("product5") + 1);
 				}
 				if (id == 20 || id == 19 || id == 18)
 				{
-					GameObject spawned = UnityEngine.Object.Instantiate(managerChar.instance.product[6], new Vector3(UnityEngine.Random.Range(posProduct1.transform.position.x, posProduct2.transform.position.x), posProduct1.transform.position.y, posProduct1.transform.position.z - 1f), Quaternion.identity);
+					GameObject spawned = Instantiate(managerChar.instance.product[6], new Vector3(UnityEngine.Random.Range(posProduct1.transform.position.x, posProduct2.transform.position.x), posProduct1.transform.position.y, posProduct1.transform.position.z - 1f), Quaternion.identity);
 					spawned.transform.SetParent(posProduct1.transform);
 					PlayerPrefs.SetInt("product6", PlayerPrefs.GetInt("product6") + 1);
 				}
 				PlayerPrefs.SetInt("slproduct", PlayerPrefs.GetInt("slproduct") + 1);
-				PlayerPrefs.DeleteKey("time" + base.gameObject.name + id.ToString());
+				PlayerPrefs.DeleteKey("time" + gameObject.name + id.ToString());
 				// Compares the counter named by "rdIdproduct" with "rdMaxproduct". Once reached,
 				// it shows on every later completion. With neither key set, both read 0 and the
 				// message shows.
@@ -150,7 +148,7 @@ public class napZombie : MonoBehaviour, IPointerDownHandler, IEventSystemHandler
 			i = PlayerPrefs.GetInt("may" + id) + 1;
 			for (int j = 0; j <= PlayerPrefs.GetInt("may" + id); j++)
 			{
-				base.transform.GetChild(j + 1).gameObject.SetActive(value: false);
+				transform.GetChild(j + 1).gameObject.SetActive(false);
 			}
 		}
 	}
@@ -165,17 +163,17 @@ public class napZombie : MonoBehaviour, IPointerDownHandler, IEventSystemHandler
 			PlayerPrefs.SetInt("may" + id, i);
 			if (i < 6)
 			{
-				base.transform.GetChild(i + 1).gameObject.SetActive(value: false);
+				transform.GetChild(i + 1).gameObject.SetActive(false);
 				PlayerPrefs.SetInt("slzombie" + idZombie, PlayerPrefs.GetInt("slzombie" + idZombie) - 1);
 			}
 			// The sixth tap (i = 5) hides the last slot and starts the 60-second run. Later taps
 			// skip the hide and the charge but still need stock and still advance i.
 			if (i == 5)
 			{
-				base.transform.GetChild(0).gameObject.SetActive(value: true);
-				locktime.SetActive(value: false);
-				open.SetActive(value: true);
-				lightoff.SetActive(value: false);
+				transform.GetChild(0).gameObject.SetActive(true);
+				locktime.SetActive(false);
+				open.SetActive(true);
+				lightoff.SetActive(false);
 				time = 60;
 				StartCoroutine(thoigianxay());
 			}
@@ -195,8 +193,8 @@ public class napZombie : MonoBehaviour, IPointerDownHandler, IEventSystemHandler
 	{
 		yield return new WaitForSeconds(1f);
 		time--;
-		PlayerPrefs.SetInt("time" + base.gameObject.name + id.ToString(), time);
-		PlayerPrefs.SetInt("timethuc" + base.gameObject.name + id.ToString(), (int)(DateTime.UtcNow - new DateTime(2000, 1, 1)).TotalSeconds);
+		PlayerPrefs.SetInt("time" + gameObject.name + id.ToString(), time);
+		PlayerPrefs.SetInt("timethuc" + gameObject.name + id.ToString(), (int)(DateTime.UtcNow - new DateTime(2000, 1, 1)).TotalSeconds);
 		// Minutes and seconds with no padding: 65 shows "1:5".
 		txttime.text = (time / 60).ToString() + ":" + (time % 60).ToString();
 		if (time > 0)
@@ -207,63 +205,63 @@ public class napZombie : MonoBehaviour, IPointerDownHandler, IEventSystemHandler
 		{
 			// Back to the idle state: i = 0, all six slots shown, then one product spawned using
 			// the same id blocks as Start.
-			locktime.SetActive(value: true);
-			open.SetActive(value: false);
-			lightoff.SetActive(value: true);
+			locktime.SetActive(true);
+			open.SetActive(false);
+			lightoff.SetActive(true);
 			i = 0;
 			PlayerPrefs.DeleteKey("may" + id);
-			base.transform.GetChild(0).gameObject.SetActive(value: false);
-			base.transform.GetChild(6).gameObject.SetActive(value: true);
-			base.transform.GetChild(1).gameObject.SetActive(value: true);
-			base.transform.GetChild(2).gameObject.SetActive(value: true);
-			base.transform.GetChild(3).gameObject.SetActive(value: true);
-			base.transform.GetChild(4).gameObject.SetActive(value: true);
-			base.transform.GetChild(5).gameObject.SetActive(value: true);
+			transform.GetChild(0).gameObject.SetActive(false);
+			transform.GetChild(6).gameObject.SetActive(true);
+			transform.GetChild(1).gameObject.SetActive(true);
+			transform.GetChild(2).gameObject.SetActive(true);
+			transform.GetChild(3).gameObject.SetActive(true);
+			transform.GetChild(4).gameObject.SetActive(true);
+			transform.GetChild(5).gameObject.SetActive(true);
 			if (id == 0 || id == 1 || id == 2)
 			{
-				GameObject spawned = UnityEngine.Object.Instantiate(managerChar.instance.product[0], new Vector3(UnityEngine.Random.Range(posProduct1.transform.position.x, posProduct2.transform.position.x), posProduct1.transform.position.y, posProduct1.transform.position.z - 1f), Quaternion.identity);
+				GameObject spawned = Instantiate(managerChar.instance.product[0], new Vector3(UnityEngine.Random.Range(posProduct1.transform.position.x, posProduct2.transform.position.x), posProduct1.transform.position.y, posProduct1.transform.position.z - 1f), Quaternion.identity);
 				spawned.transform.SetParent(posProduct1.transform);
 				PlayerPrefs.SetInt("product0", PlayerPrefs.GetInt("product0") + 1);
 			}
 			if (id == 3 || id == 4 || id == 5)
 			{
-				GameObject spawned = UnityEngine.Object.Instantiate(managerChar.instance.product[1], new Vector3(UnityEngine.Random.Range(posProduct1.transform.position.x, posProduct2.transform.position.x), posProduct1.transform.position.y, posProduct1.transform.position.z - 1f), Quaternion.identity);
+				GameObject spawned = Instantiate(managerChar.instance.product[1], new Vector3(UnityEngine.Random.Range(posProduct1.transform.position.x, posProduct2.transform.position.x), posProduct1.transform.position.y, posProduct1.transform.position.z - 1f), Quaternion.identity);
 				spawned.transform.SetParent(posProduct1.transform);
 				PlayerPrefs.SetInt("product1", PlayerPrefs.GetInt("product1") + 1);
 			}
 			if (id == 8 || id == 7 || id == 6)
 			{
-				GameObject spawned = UnityEngine.Object.Instantiate(managerChar.instance.product[2], new Vector3(UnityEngine.Random.Range(posProduct1.transform.position.x, posProduct2.transform.position.x), posProduct1.transform.position.y, posProduct1.transform.position.z - 1f), Quaternion.identity);
+				GameObject spawned = Instantiate(managerChar.instance.product[2], new Vector3(UnityEngine.Random.Range(posProduct1.transform.position.x, posProduct2.transform.position.x), posProduct1.transform.position.y, posProduct1.transform.position.z - 1f), Quaternion.identity);
 				spawned.transform.SetParent(posProduct1.transform);
 				PlayerPrefs.SetInt("product2", PlayerPrefs.GetInt("product2") + 1);
 			}
 			if (id == 9 || id == 10 || id == 11)
 			{
-				GameObject spawned = UnityEngine.Object.Instantiate(managerChar.instance.product[3], new Vector3(UnityEngine.Random.Range(posProduct1.transform.position.x, posProduct2.transform.position.x), posProduct1.transform.position.y, posProduct1.transform.position.z - 1f), Quaternion.identity);
+				GameObject spawned = Instantiate(managerChar.instance.product[3], new Vector3(UnityEngine.Random.Range(posProduct1.transform.position.x, posProduct2.transform.position.x), posProduct1.transform.position.y, posProduct1.transform.position.z - 1f), Quaternion.identity);
 				spawned.transform.SetParent(posProduct1.transform);
 				PlayerPrefs.SetInt("product3", PlayerPrefs.GetInt("product3") + 1);
 			}
 			if (id == 14 || id == 13 || id == 12)
 			{
-				GameObject spawned = UnityEngine.Object.Instantiate(managerChar.instance.product[4], new Vector3(UnityEngine.Random.Range(posProduct1.transform.position.x, posProduct2.transform.position.x), posProduct1.transform.position.y, posProduct1.transform.position.z - 1f), Quaternion.identity);
+				GameObject spawned = Instantiate(managerChar.instance.product[4], new Vector3(UnityEngine.Random.Range(posProduct1.transform.position.x, posProduct2.transform.position.x), posProduct1.transform.position.y, posProduct1.transform.position.z - 1f), Quaternion.identity);
 				spawned.transform.SetParent(posProduct1.transform);
 				PlayerPrefs.SetInt("product4", PlayerPrefs.GetInt("product4") + 1);
 			}
 			if (id == 15 || id == 16 || id == 17)
 			{
-				GameObject spawned = UnityEngine.Object.Instantiate(managerChar.instance.product[5], new Vector3(UnityEngine.Random.Range(posProduct1.transform.position.x, posProduct2.transform.position.x), posProduct1.transform.position.y, posProduct1.transform.position.z - 1f), Quaternion.identity);
+				GameObject spawned = Instantiate(managerChar.instance.product[5], new Vector3(UnityEngine.Random.Range(posProduct1.transform.position.x, posProduct2.transform.position.x), posProduct1.transform.position.y, posProduct1.transform.position.z - 1f), Quaternion.identity);
 				spawned.transform.SetParent(posProduct1.transform);
 				PlayerPrefs.SetInt("product5", PlayerPrefs.GetInt("product5") + 1);
 			}
 			if (id == 20 || id == 19 || id == 18)
 			{
-				GameObject spawned = UnityEngine.Object.Instantiate(managerChar.instance.product[6], new Vector3(UnityEngine.Random.Range(posProduct1.transform.position.x, posProduct2.transform.position.x), posProduct1.transform.position.y, posProduct1.transform.position.z - 1f), Quaternion.identity);
+				GameObject spawned = Instantiate(managerChar.instance.product[6], new Vector3(UnityEngine.Random.Range(posProduct1.transform.position.x, posProduct2.transform.position.x), posProduct1.transform.position.y, posProduct1.transform.position.z - 1f), Quaternion.identity);
 				spawned.transform.SetParent(posProduct1.transform);
 				PlayerPrefs.SetInt("product6", PlayerPrefs.GetInt("product6") + 1);
 			}
 			PlayerPrefs.SetInt("slproduct", PlayerPrefs.GetInt("slproduct") + 1);
 			// Removing the time key stops Start from producing this item again at the next launch.
-			PlayerPrefs.DeleteKey("time" + base.gameObject.name + id.ToString());
+			PlayerPrefs.DeleteKey("time" + gameObject.name + id.ToString());
 			if (PlayerPrefs.GetInt("product" + PlayerPrefs.GetInt("rdIdproduct")) >= PlayerPrefs.GetInt("rdMaxproduct"))
 			{
 				txtthongbao.instance.hienthongbao("Đã hoàn thành nhiệm vụ sản xuất", "produce mission is complete");

@@ -21,13 +21,13 @@ public class tienbay : MonoBehaviour
 	{
 		if (check)
 		{
-			base.transform.position = Vector3.MoveTowards(base.transform.position, posGold, 100f * Time.deltaTime);
+			transform.position = Vector3.MoveTowards(transform.position, posGold, 100f * Time.deltaTime);
 		}
 		// MoveTowards lands exactly on posGold, so this exact comparison does become true.
-		if (base.transform.position == posGold)
+		if (transform.position == posGold)
 		{
 			PlayerPrefs.SetInt("coin", PlayerPrefs.GetInt("coin") + 100);
-			Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 	}
 

@@ -14,11 +14,11 @@ public class translateImage : MonoBehaviour
 	{
 		if (Application.systemLanguage == SystemLanguage.Vietnamese)
 		{
-			base.transform.GetComponent<Image>().sprite = vni;
+			transform.GetComponent<Image>().sprite = vni;
 		}
 		else
 		{
-			base.transform.GetComponent<Image>().sprite = eng;
+			transform.GetComponent<Image>().sprite = eng;
 		}
 	}
 }

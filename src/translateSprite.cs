@@ -13,11 +13,11 @@ public class translateSprite : MonoBehaviour
 	{
 		if (Application.systemLanguage == SystemLanguage.Vietnamese)
 		{
-			base.gameObject.GetComponent<SpriteRenderer>().sprite = vni;
+			gameObject.GetComponent<SpriteRenderer>().sprite = vni;
 		}
 		else
 		{
-			base.gameObject.GetComponent<SpriteRenderer>().sprite = eng;
+			gameObject.GetComponent<SpriteRenderer>().sprite = eng;
 		}
 	}
 }

@@ -14,11 +14,11 @@ public class translateText : MonoBehaviour
 	{
 		if (Application.systemLanguage == SystemLanguage.Vietnamese)
 		{
-			base.gameObject.GetComponent<Text>().text = vni;
+			gameObject.GetComponent<Text>().text = vni;
 		}
 		else
 		{
-			base.gameObject.GetComponent<Text>().text = eng;
+			gameObject.GetComponent<Text>().text = eng;
 		}
 	}
 }

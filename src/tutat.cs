@@ -23,6 +23,6 @@ public class tutat : MonoBehaviour
 	private IEnumerator tatsau2s()
 	{
 		yield return new WaitForSeconds(2f);
-		base.gameObject.SetActive(false);
+		gameObject.SetActive(false);
 	}
 }

@@ -29,7 +29,7 @@ public class txtthongbao : MonoBehaviour
 		// Same run-once pattern: a value of 1 opens selectmap, then is set to 2.
 		if (PlayerPrefs.GetInt("vemap") == 1)
 		{
-			selectmap.SetActive(value: true);
+			selectmap.SetActive(true);
 			PlayerPrefs.SetInt("vemap", 2);
 		}
 	}
@@ -42,15 +42,15 @@ public class txtthongbao : MonoBehaviour
 	{
 		// Turning child 0 off and on fires its OnEnable again, so a repeated message restarts its
 		// display.
-		base.gameObject.transform.GetChild(0).gameObject.SetActive(value: false);
-		base.gameObject.transform.GetChild(0).gameObject.SetActive(value: true);
+		gameObject.transform.GetChild(0).gameObject.SetActive(false);
+		gameObject.transform.GetChild(0).gameObject.SetActive(true);
 		if (Application.systemLanguage == SystemLanguage.Vietnamese)
 		{
-			base.gameObject.transform.GetChild(0).GetComponent<Text>().text = vni;
+			gameObject.transform.GetChild(0).GetComponent<Text>().text = vni;
 		}
 		else
 		{
-			base.gameObject.transform.GetChild(0).GetComponent<Text>().text = eng;
+			gameObject.transform.GetChild(0).GetComponent<Text>().text = eng;
 		}
 	}
 }
