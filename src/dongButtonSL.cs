@@ -8,7 +8,6 @@ public class dongButtonSL : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(0) && btnslzombie.instance.check) 
         {
-            RaycastHit2D hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
             if(EventSystem.current.IsPointerOverGameObject())
             {
                 transform.parent.GetComponent<Animator>().SetInteger("btnslzombie", 1);

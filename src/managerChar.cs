@@ -20,7 +20,7 @@ public class managerChar : MonoBehaviour
             {
                 for (int j = 0; j < PlayerPrefs.GetInt("product" + i); j++)
                 {
-                    GameObject _product = Instantiate(instance.product[i], new Vector3(Random.Range(posProduct1.transform.position.x, posProduct2.transform.position.x), posProduct1.transform.position.y, posProduct1.transform.position.z - 1), Quaternion.identity) as GameObject;
+                    GameObject _product = Instantiate(instance.product[i], new Vector3(Random.Range(posProduct1.transform.position.x, posProduct2.transform.position.x), posProduct1.transform.position.y, posProduct1.transform.position.z - 1), Quaternion.identity);
                     _product.transform.SetParent(posProduct1.transform);
                 }    
             }    

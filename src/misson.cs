@@ -231,8 +231,7 @@ public class misson : MonoBehaviour
                 PlayerPrefs.SetInt("mission"+ PlayerPrefs.GetInt("level").ToString(),0);
                 PlayerPrefs.SetInt("level", PlayerPrefs.GetInt("level") + 1);
                 // Removes the last child of posproduct1, so it needs at least one child here.
-                GameObject g = posproduct1.transform.GetChild(posproduct1.transform.childCount - 1).gameObject;
-                Destroy(g);
+                Destroy(posproduct1.transform.GetChild(posproduct1.transform.childCount - 1).gameObject);
             }
             else
             {

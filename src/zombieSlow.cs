@@ -273,20 +273,20 @@ public class zombieSlow : MonoBehaviour
     IEnumerator specialSkill()
     {
 
-        GameObject skill = Instantiate(skill1, new Vector3(target2.x - 0.2f, target2.y + 0.2f, 0), Quaternion.identity) as GameObject;
+        GameObject skill = Instantiate(skill1, new Vector3(target2.x - 0.2f, target2.y + 0.2f, 0), Quaternion.identity);
         yield return new WaitForSeconds(1);
         Destroy(skill);
     }
     IEnumerator specialSkill2()
     {
 
-        GameObject skill = Instantiate(skill2, new Vector3(target2.x - 0.2f, target2.y + 0.2f, 0), Quaternion.identity) as GameObject;
+        GameObject skill = Instantiate(skill2, new Vector3(target2.x - 0.2f, target2.y + 0.2f, 0), Quaternion.identity);
         yield return new WaitForSeconds(1);
         Destroy(skill);
     }
     IEnumerator skillthuong()
     {
-        GameObject skill = Instantiate(skilldefault, new Vector3(target2.x - 0.2f, target2.y + 0.2f, 0), Quaternion.identity) as GameObject;
+        GameObject skill = Instantiate(skilldefault, new Vector3(target2.x - 0.2f, target2.y + 0.2f, 0), Quaternion.identity);
         yield return new WaitForSeconds(0.2f);
         Destroy(skill);
     }

@@ -48,25 +48,24 @@ namespace Spine
 		{
 			frameIndex <<= 1;
 			frames[frameIndex] = time;
-			frames[frameIndex + 1] = angle;
+			frames[frameIndex + FRAME_VALUE] = angle;
 		}
 
 		public override void Apply(Skeleton skeleton, float lastTime, float time, ExposedList<Spine.Event> firedEvents, float alpha)
 		{
-			float[] frameValues = frames;
 			// Before the first key, the bone is left untouched.
-			if (time < frameValues[0])
+			if (time < frames[0])
 			{
 				return;
 			}
 			Bone bone = skeleton.bones.Items[boneIndex];
 			// Past the last key, the last angle is held.
-			if (time >= frameValues[frameValues.Length - 2])
+			if (time >= frames[frames.Length - 2])
 			{
 				float amount;
 				// Wraps the difference into -180..180 so the bone turns the short way: 170 to -170
 				// becomes +20, not -340.
-				for (amount = bone.data.rotation + frameValues[frameValues.Length - 1] - bone.rotation; amount > 180f; amount -= 360f)
+				for (amount = bone.data.rotation + frames[frames.Length - 1] - bone.rotation; amount > 180f; amount -= 360f)
 				{
 				}
 				for (; amount < -180f; amount += 360f)
@@ -75,15 +74,15 @@ namespace Spine
 				bone.rotation += amount * alpha;
 				return;
 			}
-			int frameIndex = Animation.binarySearch(frameValues, time, 2);
-			float prevFrameValue = frameValues[frameIndex - 1];
-			float frameTime = frameValues[frameIndex];
+			int frameIndex = Animation.binarySearch(frames, time, 2);
+			float prevFrameValue = frames[frameIndex - 1];
+			float frameTime = frames[frameIndex];
 			// Equals (time - prevTime) / (frameTime - prevTime), the fraction of the way from the
 			// previous key. It is clamped to 0..1 and eased by that key's curve.
-			float percent = 1f - (time - frameTime) / (frameValues[frameIndex + -2] - frameTime);
+			float percent = 1f - (time - frameTime) / (frames[frameIndex + PREV_FRAME_TIME] - frameTime);
 			percent = GetCurvePercent((frameIndex >> 1) - 1, (percent < 0f) ? 0f : ((percent > 1f) ? 1f : percent));
 			float delta;
-			for (delta = frameValues[frameIndex + 1] - prevFrameValue; delta > 180f; delta -= 360f)
+			for (delta = frames[frameIndex + FRAME_VALUE] - prevFrameValue; delta > 180f; delta -= 360f)
 			{
 			}
 			for (; delta < -180f; delta += 360f)

@@ -76,8 +76,6 @@ namespace UnityEngine
         }
     }
 
-    public struct RaycastHit2D { }
-
     public static class Physics2D
     {
         /// <summary>Recorded only.</summary>
@@ -86,6 +84,5 @@ namespace UnityEngine
 
         public static void IgnoreLayerCollision(int layer1, int layer2) => ignoredLayers.Add((layer1, layer2));
         public static void IgnoreCollision(Collider2D collider1, Collider2D collider2) => ignoredPairs.Add((collider1, collider2));
-        public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction) => new RaycastHit2D();
     }
 }
