@@ -60,25 +60,11 @@ public class UseGadGet : MonoBehaviour
             PlayerPrefs.SetInt("slbom", PlayerPrefs.GetInt("slbom") - 1);
             if (!ControllerPlayer.instance.checkquay)
             {
-                if (PlayerPrefs.GetInt("nangcap5") == 0)
-                {
-                    _bom.GetComponent<Rigidbody2D>().AddForce(new Vector3(-tamxa, 0, 0), ForceMode2D.Impulse);
-                }
-                else
-                {
-                    _bom.GetComponent<Rigidbody2D>().AddForce(new Vector3(-tamxa, 0, 0), ForceMode2D.Impulse);
-                }
+                _bom.GetComponent<Rigidbody2D>().AddForce(new Vector3(-tamxa, 0, 0), ForceMode2D.Impulse);
             }
             else
             {
-                if (PlayerPrefs.GetInt("nangcap5") == 0)
-                {
-                    _bom.GetComponent<Rigidbody2D>().AddForce(new Vector3(tamxa, 0, 0), ForceMode2D.Impulse);
-                }
-                else
-                {
-                    _bom.GetComponent<Rigidbody2D>().AddForce(new Vector3(tamxa, 0, 0), ForceMode2D.Impulse);
-                }
+                _bom.GetComponent<Rigidbody2D>().AddForce(new Vector3(tamxa, 0, 0), ForceMode2D.Impulse);
             }
         }  
     }

@@ -9,7 +9,6 @@ public class misson : MonoBehaviour
 {
     [SerializeField] private Sprite[] product;
     [SerializeField] private int id;
-    // Start is called before the first frame update
 
     [SerializeField] Image imgZombie;
     [SerializeField] Image imgProduct;
