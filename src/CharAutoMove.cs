@@ -109,12 +109,12 @@ public class CharAutoMove : MonoBehaviour
                 PlayerPrefs.SetInt("product6", PlayerPrefs.GetInt("product6") - 1);
                 managerResource.instance.tangcoin(400);
             }
-            int tamnum = Random.Range(0, 2);
-            if(tamnum==1)
+            int loaithuong = Random.Range(0, 2);
+            if(loaithuong==1)
             {
                 managerResource.instance.tangcore(1);
             }    
-            if (tamnum == 0)
+            if (loaithuong == 0)
             {
                 managerResource.instance.tangmetal(1);
             }    

@@ -6,9 +6,9 @@ public class ControlHelicopter : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        Vector3 tamVecter = Camera.transform.position;
+        Vector3 posCamera = Camera.transform.position;
 
-        gameObject.transform.position = new Vector3(tamVecter.x,tamVecter.y+1.4f, 1);
+        gameObject.transform.position = new Vector3(posCamera.x,posCamera.y+1.4f, 1);
 
         if (!ControllerPlayer.instance.checkquay)
         {

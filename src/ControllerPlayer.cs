@@ -9,7 +9,6 @@ using UnityEngine;
 public class ControllerPlayer : MonoBehaviour
 {
     
-    bool isTanCong;
     IEnumerator IETanCong;
     public Animator anim;
     public GameObject Player;
@@ -22,7 +21,6 @@ public class ControllerPlayer : MonoBehaviour
     public bool choang;
     private bool nhan;
     public float highJump = 5f;
-    // Start is called before the first frame update
     void Awake()
     {
         instance = this;

@@ -8,13 +8,13 @@ using UnityEngine.SceneManagement;
 public class SelectMap : MonoBehaviour, IPointerDownHandler, IPointerUpHandler {
     public int lv;
     public int id;
-    Vector3 vt1;
-    Vector3 vt2;
+    Vector3 posDown;
+    Vector3 posUp;
     public bool check;
     public void OnPointerDown(PointerEventData eventData)
     {
         // World position at press, compared on release to tell a tap from a drag.
-        vt1 = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+        posDown = Camera.main.ScreenToWorldPoint(Input.mousePosition);
     }
     /// <summary>
     /// Rechecked every frame, so a mission key saved while this screen is open unlocks the tile.
@@ -108,9 +108,9 @@ public class SelectMap : MonoBehaviour, IPointerDownHandler, IPointerUpHandler {
         // enabled.
         if (check)
         {
-            vt2 = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+            posUp = Camera.main.ScreenToWorldPoint(Input.mousePosition);
             // Movement under 0.1 world units counts as a tap; longer drags load nothing.
-            if (Vector3.Distance(vt1, vt2) < 0.1f)
+            if (Vector3.Distance(posDown, posUp) < 0.1f)
             {
                 // Child 0 is shown before the scene load starts.
                 transform.GetChild(0).gameObject.SetActive(true);
