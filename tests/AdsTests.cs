@@ -3,7 +3,7 @@ using Xunit;
 
 public class AdsTests : HostTest
 {
-    // J14: the offer, no ad asked for yet (the ad object has not started), a watched ad that opens the reward, hien paying 200, and no.
+    // The offer, no ad asked for yet (the ad object has not started), a watched ad that opens the reward, hien paying 200, and no.
     [Fact]
     public void RewardedAdPaysAfterItIsWatched()
     {

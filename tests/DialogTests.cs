@@ -6,7 +6,7 @@ using Xunit;
 
 public class DialogTests : HostTest
 {
-    // J12: settings, exit (Escape, no, yes: ad, quit after 1.5 s), equip/shop/upgrade, backdrop, switch, helicopter.
+    // Settings, exit (Escape, no, yes: ad, quit after 1.5 s), equip/shop/upgrade, backdrop, switch, helicopter.
     [Fact]
     public void DialogsOpenAndClose()
     {
@@ -74,7 +74,7 @@ public class DialogTests : HostTest
         Assert.True(box.activeSelf && dark.activeSelf);
     }
 
-    // J13: buttons mute and swap icons; one music and one sound survive a load; effects.
+    // Buttons mute and swap icons; one music and one sound survive a load; effects.
     [Fact]
     public void MusicAndSoundMuteAndSurviveLoads()
     {
@@ -118,7 +118,7 @@ public class DialogTests : HostTest
         sound.instance.vunozombie();
     }
 
-    // J15: translateImage/Sprite/Text and a notice, in Vietnamese then English.
+    // translateImage/Sprite/Text and a notice, in Vietnamese then English.
     [Fact]
     public void LanguageFollowsTheSystem()
     {
@@ -149,7 +149,7 @@ public class DialogTests : HostTest
         }
     }
 
-    // J16: a notice hides after 2 s, a new one restarts it; home after btnhome.load / vexuong.
+    // A notice hides after 2 s, a new one restarts it; home after btnhome.load / vexuong.
     [Fact]
     public void NoticesHideAndHomeReopens()
     {

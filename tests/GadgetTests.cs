@@ -21,7 +21,7 @@ public class GadgetTests : HostTest
         return Host.Prefab(g);
     }
 
-    // J21: thabom throws the chosen bomb from the hand, facing left or right by the reach that nangcap5 sets; none chosen or none left: nothing.
+    // thabom throws the chosen bomb from the hand, facing left or right by the reach that nangcap5 sets; none chosen or none left: nothing.
     [Fact]
     public void ThabomThrowsTheChosenBomb()
     {
@@ -56,7 +56,7 @@ public class GadgetTests : HostTest
         Assert.Equal(0, PlayerPrefs.GetInt("bom2"));
     }
 
-    // J21: a bomknockup contact catches a zombie; a bomstun trigger stuns one for 5 s; a bomslow contact slows a zombieSlow and a zombiechan for 6 s.
+    // A bomknockup contact catches a zombie; a bomstun trigger stuns one for 5 s; a bomslow contact slows a zombieSlow and a zombiechan for 6 s.
     [Fact]
     public void BombsActOnZombies()
     {
@@ -95,7 +95,7 @@ public class GadgetTests : HostTest
         Assert.Equal(1f, s.ske.timeScale);
     }
 
-    // J21: thamoi throws the bait the facing way; a zombieSlow within 5 walks to it, one beyond does not, and wanders again once it is gone.
+    // thamoi throws the bait the facing way; a zombieSlow within 5 walks to it, one beyond does not, and wanders again once it is gone.
     [Fact]
     public void ZombiesWalkToTheBait()
     {
@@ -121,7 +121,7 @@ public class GadgetTests : HostTest
         Assert.Equal(.3f, V(near));
     }
 
-    // J21: from 1.5 s on, the vortex pulls zombieSlow and zombiechan within 3 to itself, not one beyond.
+    // From 1.5 s on, the vortex pulls zombieSlow and zombiechan within 3 to itself, not one beyond.
     [Fact]
     public void VortexPullsZombiesWithin3()
     {

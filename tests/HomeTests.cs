@@ -16,7 +16,7 @@ public class HomeTests : HostTest
             Text("core"), Text("g"), P("coin"), P("metal"), P("core")));
     }
 
-    // J1: first start seeds 300/2/2, the six changes are saved and shown, a later start keeps them.
+    // First start seeds 300/2/2, the six changes are saved and shown, a later start keeps them.
     [Fact]
     public void ResourcesAreSeededChangedAndShown()
     {
@@ -38,7 +38,7 @@ public class HomeTests : HostTest
         Has(330, 4, 5);
     }
 
-    // J2: six taps feed the machine, 60 s make a product; no zombies: notice; reopening counts the
+    // Six taps feed the machine, 60 s make a product; no zombies: notice; reopening counts the
     // time away or makes the product at once; managerChar puts saved products back.
     [Fact]
     public void MachineTurnsSixZombiesIntoAProduct()
@@ -104,7 +104,7 @@ public class HomeTests : HostTest
         Assert.True(!Slot(4) && Slot(5) && P("slzombie3") == 0);
     }
 
-    // J3: the queue fills, a sale takes the last product and pays for it, also while the queue still moves up; none left: notice.
+    // The queue fills, a sale takes the last product and pays for it, also while the queue still moves up; none left: notice.
     [Fact]
     public void CustomersBuyTheLastProduct()
     {
@@ -167,7 +167,7 @@ public class HomeTests : HostTest
         Assert.Equal(3, shop.GetComponent<Animator>().GetInteger("shoperjump"));
     }
 
-    // J4: the list shows one item per caught type with count and sprite, a second tap closes it,
+    // The list shows one item per caught type with count and sprite, a second tap closes it,
     // and a tap on the UI while open closes it through dongButtonSL.
     [Fact]
     public void CaughtZombieListOpensAndCloses()

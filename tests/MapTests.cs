@@ -6,7 +6,7 @@ public class MapTests : HostTest
     static void Contact(GameObject g, string tag, string msg = "OnCollisionEnter2D") =>
         g.SendMessage(msg, new Collision2D(GameObject.FindWithTag(tag)));
 
-    // J17: walk, release, no walk or jump in the air, one jump per landing, skill out 0.3 s, tatSkill, choang, setColliderForSkill.
+    // Walk, release, no walk or jump in the air, one jump per landing, skill out 0.3 s, tatSkill, choang, setColliderForSkill.
     [Fact]
     public void PlayerMovesJumpsAndAttacks()
     {
@@ -62,7 +62,7 @@ public class MapTests : HostTest
         Assert.False(!cols[0].enabled || cols[1].enabled);
     }
 
-    // J18: the camera stays until the landing, then follows within its bounds; the helicopter keeps over it, facing the player's way.
+    // The camera stays until the landing, then follows within its bounds; the helicopter keeps over it, facing the player's way.
     [Fact]
     public void CameraAndHelicopterFollowThePlayer()
     {
@@ -87,7 +87,7 @@ public class MapTests : HostTest
         Check(1, 1.5f, .5f);
     }
 
-    // J19: each second one random zombie at each gate and "zombie" up 2, until the landing; then the gates hide.
+    // Each second one random zombie at each gate and "zombie" up 2, until the landing; then the gates hide.
     [Fact]
     public void GatesSpawnUntilThePlayerLands()
     {
@@ -109,7 +109,7 @@ public class MapTests : HostTest
         Assert.Null(GameObject.Find("gatesummon") ?? GameObject.Find("gatesummon2"));
     }
 
-    // J20: wander, warn, run, nangcap2 + 2 hp a hit, caught, drawn to capture, a coin pays; zombiechan; gateout/capture contact; blink.
+    // Wander, warn, run, nangcap2 + 2 hp a hit, caught, drawn to capture, a coin pays; zombiechan; gateout/capture contact; blink.
     [Fact]
     public void ZombiesAreHuntedAndCaught()
     {
@@ -171,7 +171,7 @@ public class MapTests : HostTest
         Assert.Equal(1, PlayerPrefs.GetInt("zombie"));
     }
 
-    // J22: pause shows the panel and holds time, resume hides it, load and vexuong leave with their keys.
+    // Pause shows the panel and holds time, resume hides it, load and vexuong leave with their keys.
     [Fact]
     public void PauseResumeAndLeave()
     {

@@ -14,7 +14,7 @@ public class MenuTests : HostTest
 
     static Sprite[] Sprites(int n) => Enumerable.Range(0, n).Select(_ => new Sprite()).ToArray();
 
-    // J5: first roll, progress labels, not met, claim, rewards credited and raised, next tier, panel toggle.
+    // First roll, progress labels, not met, claim, rewards credited and raised, next tier, panel toggle.
     [Fact]
     public void MissionIsClaimedThenTheNextTierRolled()
     {
@@ -84,7 +84,7 @@ public class MenuTests : HostTest
         Host.Frame();
     }
 
-    // J6: tile 0 open, a drag and a locked tile load nothing, missionN opens tile N, btnplay.
+    // Tile 0 open, a drag and a locked tile load nothing, missionN opens tile N, btnplay.
     [Fact]
     public void OpenMapTileLoadsItsScene()
     {
@@ -127,7 +127,7 @@ public class MenuTests : HostTest
         Assert.Equal(1, Host.scene);
     }
 
-    // J10: paid and hidden, still hidden at the next start; too little coin: notice.
+    // Paid and hidden, still hidden at the next start; too little coin: notice.
     [Fact]
     public void MachineIsUnlockedForCoin()
     {
@@ -150,7 +150,7 @@ public class MenuTests : HostTest
         Assert.Equal(Vector3.one, dear.transform.localScale);
     }
 
-    // J11: six clicks walk the panels and hide the tutorial for good; hdvaogame likewise.
+    // Six clicks walk the panels and hide the tutorial for good; hdvaogame likewise.
     [Fact]
     public void TutorialWalksSixPanelsOnce()
     {

@@ -16,7 +16,7 @@ public class ShopTests : HostTest
         return k;
     }
 
-    // J7: a skill and a bomb picked in the shop and bought; storage from nangcap4, full and too little coin.
+    // A skill and a bomb picked in the shop and bought; storage from nangcap4, full and too little coin.
     [Fact]
     public void ShopSellsSkillsOnceAndBombsUpToStorage()
     {
@@ -54,7 +54,7 @@ public class ShopTests : HostTest
         Assert.Equal(130, PlayerPrefs.GetInt("coin"));
     }
 
-    // J8: only an owned skill can be chosen and is marked, its lock hidden; a bomb choice marks it, or its empty mark, and shows its count.
+    // Only an owned skill can be chosen and is marked, its lock hidden; a bomb choice marks it, or its empty mark, and shows its count.
     [Fact]
     public void EquipChoosesOwnedSkillsAndBombs()
     {
@@ -93,7 +93,7 @@ public class ShopTests : HostTest
         Assert.Equal("0", c2[0].GetComponent<Text>().text);
     }
 
-    // J9: upgrades paid in coin, metal and core; too little; max at 5; level 5 gives the player maxSpeed 2.
+    // Upgrades paid in coin, metal and core; too little; max at 5; level 5 gives the player maxSpeed 2.
     [Fact]
     public void UpgradesArePaidUpToFiveAndTakeEffect()
     {

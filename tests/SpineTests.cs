@@ -13,7 +13,7 @@ public class SpineTests
         return skeleton.bones.Items[0].rotation;
     }
 
-    // J23: untouched before the first key, interpolated between keys, held after the last, the
+    // Untouched before the first key, interpolated between keys, held after the last, the
     // short way round past 180, and mixed by alpha.
     [Fact]
     public void RotateTimelineTurnsTheBoneToTheKeyedAngle()
